@@ -18,11 +18,11 @@ public class GameTests
 	}
 
 	/// <summary>
-	/// Starts the engine at the level, as the host does, and runs the frame in which its scripts start.
+	/// Starts the engine at the level for dog 3, as the host does, and runs the frame in which its scripts start.
 	/// </summary>
-	static void Open(int level, int dog = 3)
+	static void Open(int level)
 	{
-		GameManager.Instance.selDog = dog;
+		GameManager.Instance.selDog = 3;
 		Engine.Start(level);
 		Engine.Frame();
 	}
@@ -96,6 +96,7 @@ public class GameTests
 		Assert.Equal(0, At("Dog3").x, 3);
 		Assert.Equal(1, GameManager.Instance.completeBath);
 		Assert.True(Playing("SoapParticle"));
+		Assert.Equal(0, Order("BU3"));
 		Engine.Run(5);
 		Assert.Equal(10, Order("BU3"));
 		Engine.Run(2);
@@ -116,6 +117,7 @@ public class GameTests
 		Assert.Equal(0, Order("BU3"));
 
 		Host.Run("click Wash Next");
+		Assert.Equal(1, Application.loadedLevel);
 		Engine.Run(1.1f);
 		Assert.Equal(2, Application.loadedLevel);
 	}

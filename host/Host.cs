@@ -77,7 +77,6 @@ public static class Host
 	static void Drag(GameObject target, Vector3 to)
 	{
 		var from = Camera.main.WorldToScreenPoint(target.transform.position);
-		from.z = to.z = 0;
 		Input.mousePosition = from;
 		Engine.pressed = target;
 		Engine.Frame();

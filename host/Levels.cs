@@ -14,9 +14,7 @@ public static class Levels
 		switch (level)
 		{
 		case 0:
-			// The advert timer is kept across loads, so coming home again adds no second one.
-			if (GameObject.Find("SoundController") == null)
-				new GameObject("SoundController", typeof(SoundController));
+			new GameObject("SoundController", typeof(SoundController));
 			var scroller = Sprites("Background", 0, 0, typeof(Done_BGScroller))[0].GetComponent<Done_BGScroller>();
 			scroller.scrollSpeed = 0.5f;
 			scroller.tileSizeZ = 10;

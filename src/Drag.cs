@@ -10,6 +10,7 @@ public class Drag : MonoBehaviour {
 
 	Vector3 screenPoint;
 	Vector3 offset;
+	bool dragging;
 
 	
 	public event Action ActionDownEvent;
@@ -17,6 +18,7 @@ public class Drag : MonoBehaviour {
 	public event Action ActionUpEvent;
 
 	void OnMouseDown(){
+		dragging=true;
 
 		// screenPoint is never assigned, so its z is 0 and pointer positions are converted at
 		// depth 0; offset keeps the grab point under the finger instead of snapping the piece's
@@ -281,7 +283,8 @@ public class Drag : MonoBehaviour {
 				GameObject.Find ("SoapParticle").particleSystem.Stop();
 				}
 			
-			GameObject.Find ("DuckSound").audio.Play();
+			if(!GameObject.Find ("DuckSound").audio.isPlaying)
+				GameObject.Find ("DuckSound").audio.Play();
 		}//Soap
 		
 		
@@ -399,7 +402,8 @@ public class Drag : MonoBehaviour {
 				}
 			}
 			
-			GameObject.Find ("DuckSound").audio.Play();
+			if(!GameObject.Find ("DuckSound").audio.isPlaying)
+				GameObject.Find ("DuckSound").audio.Play();
 		}
 		
 		
@@ -447,6 +451,7 @@ public class Drag : MonoBehaviour {
 	/// Restores the cursor hidden in OnMouseDown.
 	/// </summary>
 	void OnMouseUp(){
+		dragging=false;
 		Screen.showCursor = true;
 		if(ActionUpEvent!=null){
 			ActionUpEvent();
@@ -455,6 +460,19 @@ public class Drag : MonoBehaviour {
 		// With VectCheck on, the piece snaps back to where the drag began.
 		if (GameManager.Instance.VectCheck) {
 			gameObject.transform.position=GameManager.Instance.DefaultVect;
+		}
+	}
+
+	/// <summary>
+	/// A piece placed mid-drag loses this component and gets no OnMouseUp, so its release ends here,
+	/// where it stays.
+	/// </summary>
+	void OnDestroy(){
+		if(dragging){
+			Screen.showCursor = true;
+			if(ActionUpEvent!=null){
+				ActionUpEvent();
+			}
 		}
 	}
 }

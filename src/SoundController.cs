@@ -6,8 +6,12 @@ public class SoundController : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		// Kept across scenes so the advert countdown continues between them.
-		DontDestroyOnLoad (gameObject);
+		// Kept across scenes so the advert countdown continues between them; the copy that a scene
+		// loaded again brings is dropped, so one countdown runs.
+		if (FindObjectsOfType (typeof (SoundController)).Length > 1)
+			Destroy (gameObject);
+		else
+			DontDestroyOnLoad (gameObject);
 	}
 	
 	// Update is called once per frame

@@ -20,6 +20,7 @@ namespace UnityEngine
 			if (obj == null || obj.destroyed)
 				return;
 			obj.destroyed = true;
+			(obj as MonoBehaviour)?.Receive("OnDestroy", null);
 			if (obj is Component component)
 				component.gameObject.components.Remove(component);
 			else if (obj is GameObject gameObject)
@@ -29,6 +30,8 @@ namespace UnityEngine
 					Destroy(each);
 			}
 		}
+
+		public static Object[] FindObjectsOfType(Type type) => GameObject.live.SelectMany(each => each.components).Where(type.IsInstanceOfType).ToArray();
 
 		public static void DontDestroyOnLoad(Object target)
 		{
